@@ -194,7 +194,7 @@ namespace QuickSword
 			Settings.config["biblePath"] = configPath + "bible\\";
 			Settings.config["indentSizeVerse"] = 2;
 			Settings.config["indentSizeNoVerse"] = 2;
-			Settings.config["useVerseNum"] = true;
+			Settings.config["includeVerseNumber"] = true;
 			Settings.config["indentSingle"] = true;
 			Settings.config["indentMultiple"] = true;
 			return true;
@@ -537,11 +537,17 @@ namespace QuickSword
 		/// <summary>
 		/// These settings must be stored before GetVerses, which reads them.
 		/// </summary>
-		private void View(string book, string reference)
+		internal static void View(string book, string reference)
 		{
 			Settings.config["split"] = false;
 			QuickSword.Bible bible = new Bible(Settings.GetString("biblePath"));
 			ArrayList theVerses = Utils.ParseReference(reference, book);
+			// GetVerses reads the file of the first verse, so it needs at least one.
+			if (theVerses.Count == 0)
+			{
+				Utils.DisplayError("Please enter a chapter and verse, such as 3:16.");
+				return;
+			}
 			Settings.config["includeVerseNumber"] = true;
 			Settings.config["indentSingle"] = false;
 			Settings.config["indentMultiple"] = true;

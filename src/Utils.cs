@@ -274,6 +274,7 @@ namespace QuickSword
 
 		public static void DisplayError(string errMsg)
 		{
+			MessageBox.Show(errMsg);
 		}
 
 		public static string Array2String(ArrayList aArrayList, bool aQuotes)
