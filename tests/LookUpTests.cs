@@ -20,6 +20,7 @@ namespace QuickSword.Tests
 		{
 			string popup = null;
 			string verses = null;
+			string isaiah = null;
 			bool ended = false;
 			User.Run(() => { new Initials().Dispose(); ended = true; },
 				("Initials", f => { Settings.config["biblePath"] = User.Bible; User.Menu(f, "About..."); }),
@@ -33,12 +34,13 @@ namespace QuickSword.Tests
 				("Books", f => User.Click(f, "btnBack")),
 				("Initials", f => User.Click(f, "btnHI")),
 				("Books", f => User.Pick(f, "lbBooks", "Isaiah")),
-				("Reference", f => { Assert.Equal("Isaiah", f.Text); Assert.Equal("", f.Controls["tbVerse"].Text); User.Click(f, "btnClose"); }));
+				("Reference", f => { isaiah = f.Text + "|" + f.Controls["tbVerse"].Text; User.Click(f, "btnClose"); }));
 			Assert.True(ended);
 			Assert.Equal("John 3:16-18", popup);
 			Assert.Equal("16  The teacher spoke of love that gives and of light that stays.\r\n" +
 				"17  He came to mend what was broken, not to judge the town.\r\n" +
 				"18  Whoever trusts the word is not left outside in the night.\r\n", verses);
+			Assert.Equal("Isaiah|", isaiah);
 		}
 
 		[Fact]
