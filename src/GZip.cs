@@ -18,13 +18,11 @@ public static class GZip
     /// <param name="aFile"></param>
     public static void Compress(string aPath, string aFile)
 	{
-		StreamReader reader = new StreamReader( aPath + @"\" + aFile );
-		FileStream compressFile = new FileStream( aPath + @"\" + aFile+".gz", FileMode.Create );
-
-        Compress(reader.BaseStream, compressFile);
-
-		reader.Close();
-		compressFile.Close();
+		using( StreamReader reader = new StreamReader( aPath + @"\" + aFile ) )
+		using( FileStream compressFile = new FileStream( aPath + @"\" + aFile+".gz", FileMode.Create ) )
+		{
+			Compress(reader.BaseStream, compressFile);
+		}
 	}//func
 
     /// <summary>
@@ -34,15 +32,16 @@ public static class GZip
     /// <param name="aFile"></param>
     public static void Decompress(string aPath, string aFile)
 	{
-		StreamReader reader = new StreamReader( aPath + @"\" + aFile );
-		// Removes every ".gz" in the name, so "a.gz.gz" becomes "a".
-		aFile = aFile.Replace( ".gz", "" );
-		FileStream decompressFile = new FileStream( aPath + @"\" + aFile, FileMode.Create );
-
-		Decompress(reader.BaseStream, decompressFile);
-		
-		reader.Close();
-		decompressFile.Close();
+		using( StreamReader reader = new StreamReader( aPath + @"\" + aFile ) )
+		{
+			// Drops only the final ".gz", so "a.gz.gz" becomes "a.gz".
+			if( aFile.EndsWith( ".gz" ) )
+				aFile = aFile.Substring( 0, aFile.Length - ".gz".Length );
+			using( FileStream decompressFile = new FileStream( aPath + @"\" + aFile, FileMode.Create ) )
+			{
+				Decompress(reader.BaseStream, decompressFile);
+			}
+		}
 	}//func
 
     /// <summary>

@@ -8,7 +8,7 @@ namespace QuickSword
 		/// <summary>
 		/// The main entry point for the application.
 		/// </summary>
-		[MTAThread]
+		[STAThread]
 		static void Main()
 		{
 			// Constructing Initials already runs the full dialog sequence.

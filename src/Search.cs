@@ -74,6 +74,9 @@ namespace QuickSword
         {
             //ready for search
             this.lbResults.Items.Clear();
+            // A click on Search while this one runs would otherwise start a second search inside
+            // the DoEvents call in CheckForCancel.
+            this.btnSearch.Enabled = false;
             // Clears a cancel left over from the previous run, which would otherwise stop this
             // search at once.
             this.cancel = false;
@@ -208,6 +211,7 @@ namespace QuickSword
                     lbSearch.Text = "Search complete.";
                 }
             }
+            this.btnSearch.Enabled = true;
 
         }
 

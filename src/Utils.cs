@@ -52,7 +52,9 @@ namespace QuickSword
 			if (cmbCategory.Items.Count > 0 && cmbCategory.SelectedItem != null)
 			{
 				category = cmbCategory.SelectedItem.ToString();
-				category = category.Equals("All") ? "" : " and @category='" + category + "'";
+				// XPath has no escape, so a name with an apostrophe is quoted with double quotes.
+				string quote = category.IndexOf('\'') > -1 ? "\"" : "'";
+				category = category.Equals("All") ? "" : " and @category=" + quote + category + quote;
 			}
 		
 			return category;
@@ -81,7 +83,6 @@ namespace QuickSword
 		{
 			defaultNode = 0;
 			ArrayList categoryList = new ArrayList();
-			XmlNodeList categories = versesDoc.SelectNodes("//Category[@future='False']");
 			int index = 0;
 
 			if (all)
@@ -92,6 +93,7 @@ namespace QuickSword
 
 			if (versesDoc != null)
 			{
+				XmlNodeList categories = versesDoc.SelectNodes("//Category[@future='False']");
 				foreach (XmlNode category in categories)
 				{
 					 categoryList.Add(category.Attributes["name"].Value);

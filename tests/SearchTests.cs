@@ -73,6 +73,8 @@ namespace QuickSword.Tests
 				search.BeginInvoke(new Action(() => User.Click(search, "btnCancel")));
 				Assert.Empty(Rows(search, "e"));
 				Assert.Equal("Search cancelled.", search.Controls["lbSearch"].Text);
+				// A second click on Search while the search runs adds no rows.
+				search.BeginInvoke(new Action(() => User.Click(search, "btnSearch")));
 				Assert.Equal(9, Rows(search, "light").Length);
 			}
 		}
