@@ -1,6 +1,3 @@
-#pragma warning disable 1591
-
-#pragma warning restore 1591
 using System;
 using System.Windows.Forms;
 using System.Xml;
@@ -25,12 +22,6 @@ namespace QuickSword
 
         private bool cancel;
 
-        #endregion
-
-        #region Windows Form Designer generated code
-        #pragma warning disable 1591
-
-        #pragma warning restore 1591
         #endregion
 
         #region Construction
