@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System.Text;
 using System.Xml;
-using System.IO.Compression;
 
 namespace QuickSword
 {
@@ -86,7 +85,6 @@ namespace QuickSword
 				bibleXml.Load(ms);
 			}
 
-			XmlElement booksRoot = bibleXml.DocumentElement;
 			XmlNode chaptNode;
 
 			// Initialize previous number to the first verse number
@@ -102,7 +100,7 @@ namespace QuickSword
 				{
 					// This tracks the last explicit verse, so "5", "-" continues with 6, 7, and so
 					// on.
-					number = Convert.ToInt16(thisVerse.Number.ToString());
+					number = Convert.ToInt16(thisVerse.Number);
 				}
 
 				chaptNode = bibleXml.SelectSingleNode(@"/div/verse[@id='" + thisVerse.XMLReference + "']");

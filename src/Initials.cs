@@ -212,7 +212,7 @@ namespace QuickSword
 			 bookCrossRef = new Hashtable();
 
 			booksArray = bookList.Split('|');
-			abbrevsArray = abbrevsArray = bookAbbrevs.Split('|');
+			abbrevsArray = bookAbbrevs.Split('|');
 			for (int i = 0; i < booksArray.Length; i++)
 			{
 				bookCrossRef.Add(booksArray[i], abbrevsArray[i]);

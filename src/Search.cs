@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using System.Xml.Xsl;
 using System.IO;
 using System.Text.RegularExpressions;
 
@@ -84,7 +83,6 @@ namespace QuickSword
             //used for parts
             Regex verseRegEx = new Regex(@"[^.]+\.([0-9]+)\.([0-9]+)");
 
-            int queryLength = this.tbQuery.Text.Length;
             int totalLength = 50;
 
             //search and display the results
@@ -171,14 +169,12 @@ namespace QuickSword
                             int charsToEnd = node.InnerText.Length - (foundAt + queryLen);
                             postRoom = ( charsToEnd > postRoom ) ? postRoom - 1 : charsToEnd;
 
-                            int verseLength = node.InnerText.Length;
-
                             // The snippet starts at foundAt - preRoom and spans preRoom + queryLen
                             // + postRoom characters, so the match sits between its leading and
                             // trailing context.
                             this.lbResults.Items.Add( 
                                                     reference + 
-                                                    node.InnerText.Substring( (foundAt-1) - (preRoom - 1), preRoom + queryLen + postRoom ) 
+                                                    node.InnerText.Substring( foundAt - preRoom, preRoom + queryLen + postRoom ) 
                                                     );
 							
                             matchCount++;

@@ -264,7 +264,6 @@ namespace QuickSword
 			Match m = rx.Match(input);
 			if (m.Success == true)
 			{
-				GroupCollection	groups = m.Groups;
 				foreach (Group group in m.Groups)
 				{
 					matches.Add(group.Value);
