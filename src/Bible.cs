@@ -85,7 +85,7 @@ namespace QuickSword
 				bibleXml.Load(ms);
 			}
 
-			XmlNode chaptNode;
+			XmlNode verseNode;
 
 			// Initialize previous number to the first verse number
 			int number = Convert.ToInt16(((Verse)verses[0]).Number);
@@ -103,13 +103,13 @@ namespace QuickSword
 					number = Convert.ToInt16(thisVerse.Number);
 				}
 
-				chaptNode = bibleXml.SelectSingleNode(@"/div/verse[@id='" + thisVerse.XMLReference + "']");
+				verseNode = bibleXml.SelectSingleNode(@"/div/verse[@id='" + thisVerse.XMLReference + "']");
 				// A verse id that is not found is skipped silently.
-				if (chaptNode != null)
+				if (verseNode != null)
 				{
-					string theVerse = (useVerseNum) ? thisVerse.Number + indent : indent;
-                    thisVerse.Text = chaptNode.InnerText;
-					bibleText.Append(theVerse + chaptNode.InnerText + "\r\n");
+					string prefix = (useVerseNum) ? thisVerse.Number + indent : indent;
+                    thisVerse.Text = verseNode.InnerText;
+					bibleText.Append(prefix + verseNode.InnerText + "\r\n");
 				}
 				else
 				{
@@ -118,16 +118,16 @@ namespace QuickSword
 						inrange = true;
 						int newIndex = number + 1;
 						Verse newVerse = new Verse(book, chapter, newIndex.ToString());
-						chaptNode = bibleXml.SelectSingleNode(@"/div/verse[@id='" + newVerse.XMLReference + "']");
-						while (chaptNode != null)
+						verseNode = bibleXml.SelectSingleNode(@"/div/verse[@id='" + newVerse.XMLReference + "']");
+						while (verseNode != null)
 						{
 							newVerses.Add(newVerse);
-							string theVerse = (useVerseNum) ? newVerse.Number + indent : indent;
-							newVerse.Text = chaptNode.InnerText;
-							bibleText.Append(theVerse + chaptNode.InnerText + "\r\n");
+							string prefix = (useVerseNum) ? newVerse.Number + indent : indent;
+							newVerse.Text = verseNode.InnerText;
+							bibleText.Append(prefix + verseNode.InnerText + "\r\n");
 							newIndex++;
 							newVerse = new Verse(book, chapter, newIndex.ToString());
-							chaptNode = bibleXml.SelectSingleNode(@"/div/verse[@id='" + newVerse.XMLReference + "']");
+							verseNode = bibleXml.SelectSingleNode(@"/div/verse[@id='" + newVerse.XMLReference + "']");
 						}
 					}
 				}

@@ -238,15 +238,15 @@ namespace QuickSword
 				search = new Search();
 			}
 			search.ShowDialog();
-			string log;
+			string result;
 			string book = "";
 
 			if (search.lbResults.Items.Count > 0 && search.lbResults.SelectedIndex >= 0)
 			{
-				log = search.lbResults.SelectedItem.ToString();
+				result = search.lbResults.SelectedItem.ToString();
 				// Example: "1Cor 13:4" gives book "1Cor" and reference "13:4". The reference stays
 				// empty unless the book is a known abbreviation.
-				ArrayList items = Utils.RegexMatch(log, @"(^[0-9 ]*[a-zA-Z]+) +([0-9]+:[0-9]+)");
+				ArrayList items = Utils.RegexMatch(result, @"(^[0-9 ]*[a-zA-Z]+) +([0-9]+:[0-9]+)");
 				book = items[1].ToString();
 				for (int i=0; i < abbrevsArray.Length; i++)
 				{

@@ -121,7 +121,7 @@ namespace QuickSword
 
                 if( nodes != null )
                 {
-                    int matches = Convert.ToInt16( this.cmbMax.SelectedItem.ToString() );
+                    int maxMatches = Convert.ToInt16( this.cmbMax.SelectedItem.ToString() );
                     int matchCount = 0;
 
                     //now look for the phrase...
@@ -181,7 +181,7 @@ namespace QuickSword
                         }
                         // The counter restarts for every book, so the cap limits matches per book,
                         // not across the whole range.
-                        if( matchCount >= matches )
+                        if( matchCount >= maxMatches )
                             break;
                     }
                 }
